@@ -80,7 +80,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 player.transform.position = playerpositions[0].transform.position;
                 player.transform.rotation = playerpositions[0].transform.rotation;
-                foreach (GameObject go in enemieslevel8)
+                foreach (GameObject go in enemieslevel2)
                 {
                     // Destroys the parent rather than the enemy itself, because each enemy sits
                     // under a root that holds its own props, such as the hidingpoint used in

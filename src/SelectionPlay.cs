@@ -14,6 +14,8 @@ public class SelectionPlay : MonoBehaviour {
 		
 		if(control.name=="Playbutton")
 		{
+				// Item i of the carousel is mission i+1.
+				MISSITIONMANAGER.missionnumber = scroll.selectedIndex + 1;
 				// Loads by build index 2, so the build's scene order decides the scene.
 				Application.LoadLevel(2);
 		}

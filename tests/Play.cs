@@ -32,6 +32,11 @@ static class Play
     public static void Mission(int number, params string[] commands)
     {
         Start();
+        Load(number, commands);
+    }
+
+    public static void Load(int number, params string[] commands)
+    {
         MISSITIONMANAGER.missionnumber = number;
         Application.LoadLevel("Scene1");
         Do("wait 0.02", "click Play2Button");

@@ -41,7 +41,7 @@ public class Host
                 Engine.HeldKeys.Remove(key);
                 break;
             case "slide":
-                float value = float.Parse(words.ElementAtOrDefault(2) ?? "0", CultureInfo.InvariantCulture);
+                if (!float.TryParse(words.ElementAtOrDefault(2), NumberStyles.Float, CultureInfo.InvariantCulture, out float value)) { output.WriteLine("no value"); break; }
                 if (Visible(name) is dfProgressBar bar) bar.Value = value;
                 else if (Visible(name) is dfCoverflow flow) flow.selectedIndex = (int)value;
                 else break;
@@ -49,13 +49,13 @@ public class Host
                 break;
             case "aim":
                 GameObject target = GameObject.Find(name ?? "");
-                if (target == null) { output.WriteLine("no object " + name); break; }
+                Transform view = Camera.main?.transform;
+                if (target == null || view == null) { output.WriteLine("no object or camera to aim " + name); break; }
                 BoxCollider box = target.GetComponent<BoxCollider>();
-                Transform view = Camera.main.transform;
                 view.rotation = Quaternion.LookRotation((box != null ? box.worldCenter : target.transform.position) - view.position);
                 break;
             case "wait":
-                float seconds = float.Parse(name ?? "0", CultureInfo.InvariantCulture);
+                float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds);
                 for (int i = 0; i < Math.Round(seconds / Frame) && !Engine.Quitting; i++) Engine.Frame(Frame);
                 break;
             case "show": Show(); break;

@@ -46,6 +46,17 @@ public class MenuTests
         Assert.Contains("no visible control LevelButton1", Output.ToString());
         Assert.True(Visible("MainMenuPanel"));
         Assert.False(Visible("SelectMissionPanel") || Visible("ExitPanel") || Visible("SettingsPanel"));
+        Do("click ExitButton", "click ExitPanel");
+        Assert.True(Visible("ExitPanel"));
+
+        Start("click PlayButton", "click ButtonPlay", "click MissionCoverflow");
+        Assert.Equal(1, Application.loadedLevel);
+
+        Start("click PlayButton");
+        MISSITIONMANAGER.missionnumber = 7;
+        Do("click LevelButtons", "wait 10.1");
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(7, MISSITIONMANAGER.missionnumber);
     }
 
     [Fact]

@@ -9,13 +9,10 @@ public class dfControl : MonoBehaviour
 
     /// <summary>A click signals OnClick(control, args) to the scripts on this object and on each of
     /// its parents.</summary>
-    public void Click() => Engine.SendUpwards(gameObject, "OnClick", this, new dfMouseEventArgs { Source = this });
+    public void Click() => Engine.SendUpwards(gameObject, "OnClick", this, new dfMouseEventArgs());
 }
 
-public class dfMouseEventArgs
-{
-    public dfControl Source;
-}
+public class dfMouseEventArgs { }
 
 public class dfPanel : dfControl { }
 

@@ -29,10 +29,10 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1f;
         public Vector3 velocity;
-        /// <summary>A force over one physics step, as Unity's default force mode applies it.</summary>
-        public void AddForce(Vector3 force) => velocity = velocity + force * (Engine.FixedStep / mass);
+        /// <summary>A force over one physics step on a body of unit mass, as Unity's default force
+        /// mode applies it.</summary>
+        public void AddForce(Vector3 force) => velocity = velocity + force * Engine.FixedStep;
     }
 
     public class BoxCollider : Component

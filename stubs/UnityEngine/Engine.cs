@@ -134,7 +134,7 @@ namespace UnityEngine
         }
 
         /// <summary>Sends a message to every script of an object.</summary>
-        public static void SendTo(GameObject go, string message, params object[] args)
+        internal static void SendTo(GameObject go, string message, params object[] args)
         {
             foreach (var c in go.components.ToList()) Send(c, message, args);
         }
@@ -173,6 +173,8 @@ namespace UnityEngine
             if (target) doomed.Add((target, seconds < 0 ? -1f : Time.time + seconds));
         }
 
+        /// <summary>What Destroy marked goes at the end of the physics step or of the frame in which
+        /// it was called, or once its delay in scaled time has passed.</summary>
         static void Destroys()
         {
             foreach (var d in doomed.ToList())

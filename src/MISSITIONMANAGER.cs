@@ -72,6 +72,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             booli = false;
             // Cleared here because a previous attempt may have left it set in the static.
             MissionsManager.missionPassed = false;
+            Gamemanager.guienable1 = true;
             gunhandle = this.gameObject.GetComponent<GunHanddle>();
 
             // Each mission branch puts the player at playerpositions[0], so that array needs at

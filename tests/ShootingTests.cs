@@ -23,6 +23,11 @@ public class ShootingTests
     {
         Mission(1, "aim PlayerPosition", "click Fire", "click Fire");
         Assert.Equal(1, MISSITIONMANAGER.bulletfired);
+        Assert.True(Until(() => Visible("Menu1Button"), 10));
+        Do("click Menu1Button", "click PlayButton", "click LevelButton4", "wait 10.1", "click Play2Button",
+            "aim Level4Soldier1", "click Fire");
+        Assert.Equal(4, MISSITIONMANAGER.missionnumber);
+        Assert.Equal(1, MISSITIONMANAGER.bulletfired);
     }
 
     [Fact]

@@ -84,14 +84,19 @@ public class Host
 
     void Show()
     {
-        output.WriteLine(FormattableString.Invariant($"scene {Application.loadedLevel}, time {Time.time:0.##}, time scale {Time.timeScale:0.##}"));
+        Camera main = Camera.main;
+        output.WriteLine(FormattableString.Invariant($"scene {Application.loadedLevel}, time {Time.time:0.##}, time scale {Time.timeScale:0.##}{(main != null ? $", view {main.fieldOfView:0.##}" : "")}"));
         foreach (GameObject go in Engine.Objects)
         {
             dfControl control = go.GetComponent<dfControl>();
             if (control == null)
             {
                 Animation animation = go.GetComponent<Animation>();
-                output.WriteLine($"  object {go.name} {go.transform.position}{(animation?.playing != null ? " " + animation.playing : "")}");
+                AudioSource sound = go.GetComponent<AudioSource>();
+                Light light = go.GetComponent<Light>();
+                output.WriteLine($"  object {go.name} {go.transform.position}{(animation?.playing != null ? " " + animation.playing : "")}"
+                    + (sound != null ? FormattableString.Invariant($" sound {sound.volume:0.##} pitch {sound.pitch:0.##}{(sound.isPlaying ? " playing" : "")}") : "")
+                    + (light != null && light.enabled ? " light" : ""));
             }
             else if (OnScreen(control))
             {

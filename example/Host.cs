@@ -85,7 +85,8 @@ public class Host
     void Show()
     {
         Camera main = Camera.main;
-        output.WriteLine(FormattableString.Invariant($"scene {Application.loadedLevel}, time {Time.time:0.##}, time scale {Time.timeScale:0.##}{(main != null ? $", view {main.fieldOfView:0.##}" : "")}"));
+        output.WriteLine(FormattableString.Invariant($"scene {Application.loadedLevel}, time {Time.time:0.##}, time scale {Time.timeScale:0.##}")
+            + (main != null ? ", view " + main.fieldOfView.ToString("0.##", CultureInfo.InvariantCulture) : ""));
         foreach (GameObject go in Engine.Objects)
         {
             dfControl control = go.GetComponent<dfControl>();

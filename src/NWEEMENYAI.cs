@@ -128,9 +128,8 @@ public class NWEEMENYAI : MonoBehaviour {
 					gameObject.GetComponent<BoxCollider>().center =new Vector3(0f ,0.5f,0.15f);
 					gameObject.GetComponent<BoxCollider>().size =new Vector3(0.63f ,1f,0.79f);
 
-				// Picks a point other than the previous one; with fewer than two points and both
-				// indices equal this loop never ends.
-				while(currentindex==previousindex)
+				// Picks a point other than the previous one, where there is another to pick.
+				while(currentindex==previousindex && petrolpoints.Length>1)
 				{
 			
 					int index  =Random.Range(0 ,petrolpoints.Length);
@@ -349,9 +348,8 @@ public class NWEEMENYAI : MonoBehaviour {
 				
 				timer1+=Time.deltaTime;
 				
-				// Plays the source each frame while hiding, which restarts the clip whenever one
-				// exists.
-				if(gameObject.GetComponent<AudioSource>()!=null)
+				// Plays the source while hiding, starting it again only once it has finished.
+				if(gameObject.GetComponent<AudioSource>()!=null && !audio.isPlaying)
 				{
 					audio.Play();
 				}

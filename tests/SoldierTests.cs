@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -67,6 +68,12 @@ public class SoldierTests
 
         Assert.True(Until(() => soldier.cruttentStatus == NWEEMENYAI.Status.hiding, 30));
         Assert.True(Until(() => soldier.cruttentStatus == NWEEMENYAI.Status.firing, 6));
+
+        soldier.petrolpoints = new[] { soldier.petrolpoints[soldier.currentindex] };
+        soldier.currentindex = soldier.previousindex = 0;
+        soldier.cruttentStatus = NWEEMENYAI.Status.changeingposition;
+        Assert.True(Task.Run(() => Do("wait 0.1")).Wait(5000));
+        Assert.Equal(NWEEMENYAI.Status.firing, soldier.cruttentStatus);
     }
 
     [Fact]

@@ -44,5 +44,10 @@ public class Bullet : MonoBehaviour {
 		Time.timeScale = 1f;
 		Destroy(this.gameObject);
 	}
+
+	// A bullet that hits nothing goes by its timer; normal time comes back with it.
+	void OnDestroy(){
+		Time.timeScale = 1f;
+	}
 	
 }

@@ -885,6 +885,8 @@ public class MISSITIONMANAGER : MonoBehaviour {
     IEnumerator missionfaildelay(float delaytime)
     {
         yield return new WaitForSeconds(delaytime);
+        // The last bullet's kill may land after the fail check; then the pass stands.
+        if (hasPassed) yield break;
         if (Gun.isZooming)
         {
             gunhandle.Zoom();

@@ -42,7 +42,9 @@ public class ShootingTests
         Assert.NotEqual(before, after);
         Assert.Equal(before.magnitude, after.magnitude, 2);
 
-        Do("wait 17", "aim Level4Soldier1", "click Fire", "wait 0.1");
+        Do("wait 17");
+        Assert.Equal(1f, Time.timeScale);
+        Do("aim Level4Soldier1", "click Fire", "wait 0.1");
         Assert.Equal(1, MISSITIONMANAGER.enemykilled);
         Assert.Equal(1f, Time.timeScale);
         camera = GameObject.Find("BulletCamera").transform;
@@ -69,6 +71,12 @@ public class ShootingTests
         PlayerPrefs.SetInt("L", 5);
         Load(1, "aim Level1Soldier1", "click Fire", "wait 2.1");
         Assert.Equal(5, PlayerPrefs.GetInt("L"));
+
+        // A bullet that lands frames after the shot was counted.
+        Mission(1);
+        Get<GunHanddle>("GameManager").bullet.GetComponent<Bullet>().force = 5000f;
+        Do("aim Level1Soldier1", "click Fire", "wait 8");
+        Assert.True(Visible("PassedPanel") && !Visible("FailedPanel"));
     }
 
     [Fact]

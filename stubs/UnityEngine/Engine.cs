@@ -198,7 +198,7 @@ namespace UnityEngine
         static void Mark(GameObject go)
         {
             go.destroyed = true;
-            foreach (var c in go.components) c.destroyed = true;
+            foreach (var c in go.components) { Send(c, "OnDestroy"); c.destroyed = true; }
             foreach (var child in go.transform.children) Mark(child.gameObject);
         }
     }

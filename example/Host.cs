@@ -36,7 +36,7 @@ public class Host
                 break;
             case "key":
                 if (!Enum.TryParse(name, out KeyCode key)) { output.WriteLine("no key " + name); break; }
-                Engine.HeldKeys.Add(key);
+                Engine.Press(key);
                 Engine.Frame(Frame);
                 Engine.HeldKeys.Remove(key);
                 break;

@@ -14,14 +14,13 @@ public class EscapeHandler : MonoBehaviour {
 
 
 	/// <summary>
-	/// Input.GetKey is true for every tick the key is held, so one long press can step through
-	/// several screens and replay the click sound.
+	/// One press of the key steps back one screen, however long it is held.
 	/// </summary>
-	void FixedUpdate () {
+	void Update () {
         
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
             GameObject.Find("SoundManager").GetComponent<AudioSource>().Play();
-			// Branches are exclusive, so one tick moves back a single screen; the order decides
+			// Branches are exclusive, so one press moves back a single screen; the order decides
 			// which panel wins if several are visible.
 			if(MainMenuPanel.IsVisible){
 				MainMenuPanel.IsVisible = false;

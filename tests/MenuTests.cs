@@ -72,6 +72,12 @@ public class MenuTests
         Do("key Escape");
         Assert.True(Visible("MainMenuPanel") && !Visible("ExitPanel"));
         Assert.Equal(ads + 1, Output.ToString().Split("interstitial shown").Length);
+
+        Start("click SettingsButton");
+        Engine.Press(KeyCode.Escape);
+        Do("wait 0.1");
+        Assert.True(Visible("MainMenuPanel") && !Visible("ExitPanel"));
+        Assert.DoesNotContain("interstitial shown", Output.ToString());
     }
 
     [Fact]

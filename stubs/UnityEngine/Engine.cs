@@ -23,13 +23,17 @@ namespace UnityEngine
         static double fixedTime;
 
         public static readonly HashSet<KeyCode> HeldKeys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> Pressed = new HashSet<KeyCode>();
         public static bool Quitting { get; internal set; }
         public static IEnumerable<GameObject> Objects => Scene.Where(g => g.activeInHierarchy && !g.destroyed).ToList();
+
+        /// <summary>Presses a key: it is held, and down in the next frame.</summary>
+        public static void Press(KeyCode key) { HeldKeys.Add(key); Pressed.Add(key); }
 
         /// <summary>Forgets every scene, object, pref and clock: a new run.</summary>
         public static void Reset()
         {
-            Scene.Clear(); Awaiting.Clear(); scenes.Clear(); routines.Clear(); doomed.Clear(); HeldKeys.Clear();
+            Scene.Clear(); Awaiting.Clear(); scenes.Clear(); routines.Clear(); doomed.Clear(); HeldKeys.Clear(); Pressed.Clear();
             PlayerPrefs.DeleteAll();
             frame = 0; pendingLoad = -1; fixedTime = 0; Quitting = false;
             Time.time = Time.deltaTime = 0; Time.timeScale = 1;
@@ -73,6 +77,7 @@ namespace UnityEngine
             foreach (var agent in Components<NavMeshAgent>()) agent.Move(delta);
             Routines();
             Destroys();
+            Pressed.Clear();
         }
 
         static void LoadNow()
@@ -274,6 +279,7 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKey(KeyCode key) => Engine.HeldKeys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Engine.Pressed.Contains(key);
     }
 
     public static class Debug

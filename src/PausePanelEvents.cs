@@ -21,7 +21,8 @@ public class PausePanelEvents : MonoBehaviour {
 		{
 			AdmobAd.Instance ().ShowInterstitialAd ();
 			AdmobAd.Instance ().LoadInterstitialAd (true);
-			// timeScale is not reset here, so it stays whatever the pause left it.
+			// The pause froze time, and timeScale persists across scene loads.
+			Time.timeScale=1f;
 			Application.LoadLevel("MainMenu");
 		}
 		if(control.name=="ResumeButton")

@@ -77,6 +77,7 @@ public class MissionTests
         Assert.True(Visible("BriefPanel"));
         Do("click Play2Button", "click PauseButton", "click MenuButton");
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]

@@ -43,7 +43,8 @@ public class Particle_Control_CS : MonoBehaviour {
 		// The delay grows with distance: 340.29 units away waits one second.
 		yield return new WaitForSeconds(Distance / 340.29f);
 		audio.Play();
-		yield return new WaitForSeconds(audio.clip.length);
+		// A lowered pitch plays the clip for longer.
+		yield return new WaitForSeconds(audio.clip.length / audio.pitch);
 		Flag_Playing = false;
 	}
 

@@ -17,7 +17,7 @@ namespace UnityEngine
         public float volume = 1f, pitch = 1f, maxDistance = 500f;
         public bool playOnAwake = true, loop;
         public void Play() => playedAt = Time.time;
-        public bool isPlaying => !float.IsNaN(playedAt) && (loop || clip == null || Time.time < playedAt + clip.length);
+        public bool isPlaying => !float.IsNaN(playedAt) && (loop || clip == null || Time.time < playedAt + clip.length / pitch);
     }
 
     /// <summary>Remembers the clip playing; Play of another clip replaces it.</summary>

@@ -111,8 +111,8 @@ public class TimeEvents : MonoBehaviour {
 		}
 		
 			
-		 // The clock is shown only when 180 seconds or less remain.
-		 if (timer > 180f){
+		 // The clock is shown only when 180 seconds or less remain, and not once time is up.
+		 if (timer > 180f || flag){
 			
 			clockSprite.IsVisible = false;
 			

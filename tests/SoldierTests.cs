@@ -1,5 +1,5 @@
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -72,7 +72,9 @@ public class SoldierTests
         soldier.petrolpoints = new[] { soldier.petrolpoints[soldier.currentindex] };
         soldier.currentindex = soldier.previousindex = 0;
         soldier.cruttentStatus = NWEEMENYAI.Status.changeingposition;
-        Assert.True(Task.Run(() => Do("wait 0.1")).Wait(5000));
+        var frames = new Thread(() => Do("wait 0.1")) { IsBackground = true };
+        frames.Start();
+        Assert.True(frames.Join(5000));
         Assert.Equal(NWEEMENYAI.Status.firing, soldier.cruttentStatus);
     }
 

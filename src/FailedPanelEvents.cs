@@ -19,7 +19,7 @@ public class FailedPanelEvents : MonoBehaviour {
             Gamemanager.guienable1 = true;
             MissionsManager.missionPassed = false;
             MISSITIONMANAGER.hasPassed = false;
-            MISSITIONMANAGER.booli = false;
+            MISSITIONMANAGER.hasFailed = false;
 			MISSITIONMANAGER.enemykilled = 0;
 			MISSITIONMANAGER.bulletfired = 0;
             // Time may be paused on the failed screen; without this the reloaded level stays

@@ -47,12 +47,12 @@ public class MISSITIONMANAGER : MonoBehaviour {
     /// Latches the fail branch, so the fail coroutine starts once. Mission 1 also sets it on pass,
     /// so a later frame cannot report a fail after a pass.
     /// </summary>
-    public static bool booli=false;
+    public static bool hasFailed=false;
     public static bool haanG;
     /// <summary>
     /// Highest unlocked level, loaded from the "L" pref in Start and written back after a pass.
     /// </summary>
-    public static int xyz;
+    public static int unlockedLevel;
 
     GunHanddle gunhandle;
     // Use this for initialization
@@ -63,13 +63,13 @@ public class MISSITIONMANAGER : MonoBehaviour {
 
         // Reads the stored progress before any pass branch increments it. If the key was never
         // saved, GetInt returns 0.
-        xyz=  PlayerPrefs.GetInt("L");
+        unlockedLevel=  PlayerPrefs.GetInt("L");
        
             bulletfired = 0;
             enemykilled =0;
            
             hasPassed= false;
-            booli = false;
+            hasFailed = false;
             // Cleared here because a previous attempt may have left it set in the static.
             MissionsManager.missionPassed = false;
             Gamemanager.guienable1 = true;
@@ -558,19 +558,19 @@ public class MISSITIONMANAGER : MonoBehaviour {
             if (bulletfired >= 1 && enemykilled >= 1 && !hasPassed)
             {
                 hasPassed = true;
-                // Mission 1 sets booli on pass as well, to block the fail branch on later frames.
-                booli = true;
+                // Mission 1 sets hasFailed on pass as well, to block the fail branch on later frames.
+                hasFailed = true;
                 Debug.Log("Mission 1 pass");
                 Gamemanager.guienable1 = false;
                 MissionsManager.missionPassed = true;
-                Debug.Log("XYZ ki value : " + xyz);
+                Debug.Log("XYZ ki value : " + unlockedLevel);
                 // Unlocks level 2 only when the saved progress is below it. For example, a stored
                 // 1 becomes 2, and replaying with a stored 5 leaves 5 unchanged.
-                if (xyz < 2)
+                if (unlockedLevel < 2)
                 {
                   
-                    xyz++;
-                    Debug.Log("Level 1 :" + xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 1 :" + unlockedLevel);
 
                 }
 
@@ -582,9 +582,9 @@ public class MISSITIONMANAGER : MonoBehaviour {
             }
           
 
-            else if (bulletfired == 1 && enemykilled == 0 && booli==false )
+            else if (bulletfired == 1 && enemykilled == 0 && hasFailed==false )
             {
-                booli = true;
+                hasFailed = true;
                 Debug.Log("Mission 1 fail");
                 Gamemanager.guienable1 = false;
                 StartCoroutine(missionfaildelay(2f));
@@ -610,18 +610,18 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 MissionsManager.missionPassed = true;
                 // Same unlock rule as mission 1, with a cap of 3: only progress below level 3 is
                 // raised by one.
-                if(xyz <3)
+                if(unlockedLevel <3)
                 {
-                    xyz++;
-                    Debug.Log("Level 2 :" + xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 2 :" + unlockedLevel);
                 }
                 
                 StartCoroutine(missionpassdelay(2f));
 
             }
-            else if (bulletfired == 2 && enemykilled < 2 && booli == false)
+            else if (bulletfired == 2 && enemykilled < 2 && hasFailed == false)
             {
-                booli = true;
+                hasFailed = true;
                 Debug.Log("mission 2 fail");
                 Gamemanager.guienable1 = false;
                 StartCoroutine(missionfaildelay(2f));
@@ -644,19 +644,19 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 Debug.Log("Mission 4  pass");
                 Gamemanager.guienable1 = false;
                 MissionsManager.missionPassed = true;
-                if(xyz<5)
+                if(unlockedLevel<5)
                 {
-                    xyz++;
-                    Debug.Log("Level 4 :"+xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 4 :"+unlockedLevel);
                 }
                 Debug.Log("Mission Number : "+missionnumber);
                 StartCoroutine(missionpassdelay(2f));
 
             }
 
-            else if (bulletfired >= 30 && enemykilled < 2 && booli == false)
+            else if (bulletfired >= 30 && enemykilled < 2 && hasFailed == false)
             {
-                booli = true;
+                hasFailed = true;
                 Debug.Log("mission 4 fail");
                 Gamemanager.guienable1 = false;
                 StartCoroutine(missionfaildelay(2f));
@@ -679,10 +679,10 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 Gamemanager.guienable1 = false;
                 MissionsManager.missionPassed = true;
                 // The cap of 6 makes this pass raise progress to at most level 6.
-                if(xyz < 6)
+                if(unlockedLevel < 6)
                 {
-                    xyz++;
-                    Debug.Log("Level 5 :" + xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 5 :" + unlockedLevel);
 
                 }
 
@@ -691,10 +691,10 @@ public class MISSITIONMANAGER : MonoBehaviour {
             }
 
 
-            if (bulletfired >= 30 && enemykilled<3  && booli == false)
+            if (bulletfired >= 30 && enemykilled<3  && hasFailed == false)
             {
                
-                booli = true;
+                hasFailed = true;
                 Debug.Log("mission 5 fail");
                 Gamemanager.guienable1 = false;
                 StartCoroutine(missionfaildelay(2f));
@@ -717,19 +717,19 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 hasPassed = true;
                
                 // The cap of 7 makes this pass raise progress to at most level 7.
-                if(xyz < 7)
+                if(unlockedLevel < 7)
                 {
-                    xyz++;
-                    Debug.Log("Level 6 :" + xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 6 :" + unlockedLevel);
                 }
                 StartCoroutine(missionpassdelay(2f));
 
             }
 
 
-            if (bulletfired >= 30 && enemykilled <2 && booli == false)
+            if (bulletfired >= 30 && enemykilled <2 && hasFailed == false)
             {
-                booli = true;
+                hasFailed = true;
                 Debug.Log("mission 6 fail");
                 Gamemanager.guienable1 = false;
                 StartCoroutine(missionfaildelay(2f));
@@ -749,19 +749,19 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 Debug.Log("Mission 7  pass");
                 Gamemanager.guienable1 = false;
                 MissionsManager.missionPassed = true;
-                if(xyz < 8)
+                if(unlockedLevel < 8)
                 {
-                    xyz++;
-                    Debug.Log("Level 7 :" + xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 7 :" + unlockedLevel);
                 }
                 StartCoroutine(missionpassdelay(2f));
 
             }
 
 
-            if (bulletfired >= 30 && enemykilled<3 && booli == false)
+            if (bulletfired >= 30 && enemykilled<3 && hasFailed == false)
             {
-                booli = true;
+                hasFailed = true;
                
                 Debug.Log("mission 7 fail");
                 Gamemanager.guienable1 = false;
@@ -782,10 +782,10 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 Debug.Log("Mission 8  pass");
                 Gamemanager.guienable1 = false;
                 MissionsManager.missionPassed = true;
-                if(xyz < 9)
+                if(unlockedLevel < 9)
                 {
-                    xyz++;
-                    Debug.Log("Level 8 :" + xyz);
+                    unlockedLevel++;
+                    Debug.Log("Level 8 :" + unlockedLevel);
                 }
                 StartCoroutine(missionpassdelay(2f));
 
@@ -814,10 +814,10 @@ public class MISSITIONMANAGER : MonoBehaviour {
                     Debug.Log("Mission 9  pass");
                     Gamemanager.guienable1 = false;
                     MissionsManager.missionPassed = true;
-                    if(xyz < 10)
+                    if(unlockedLevel < 10)
                     {
-                        xyz++;
-                        Debug.Log("Level 9 :" + xyz);
+                        unlockedLevel++;
+                        Debug.Log("Level 9 :" + unlockedLevel);
                     }
                     StartCoroutine(missionpassdelay(2f));
 
@@ -864,11 +864,11 @@ public class MISSITIONMANAGER : MonoBehaviour {
         Debug.Log("MissionManager.MissionNumber = "+missionnumber);
 
 
-        // Saves xyz only while the stored level is 9 or less, so a value above 9 is never
-        // overwritten. For example, a stored 3 with xyz 4 saves 4, and a stored 10 stays 10.
+        // Saves unlockedLevel only while the stored level is 9 or less, so a value above 9 is never
+        // overwritten. For example, a stored 3 with unlockedLevel 4 saves 4, and a stored 10 stays 10.
         if (PlayerPrefs.GetInt("L") <= 9)
         {
-            PlayerPrefs.SetInt("L", xyz);
+            PlayerPrefs.SetInt("L", unlockedLevel);
         }
 
         Debug.Log("After increment of mission number 'PlayerPrefs' are = " + PlayerPrefs.GetInt("L"));

@@ -16,7 +16,7 @@ public class FailedPanelEvents : MonoBehaviour {
             // Mission statics survive a scene reload, so they are reset here before reloading the
             // current level.
             AdmobAd.Instance().LoadInterstitialAd(true);
-            Gamemanager.guienable1 = true;
+            Gamemanager.gunEnabled = true;
             MissionsManager.missionPassed = false;
             MISSITIONMANAGER.hasPassed = false;
             MISSITIONMANAGER.hasFailed = false;

@@ -6,7 +6,7 @@ public class Gamemanager : MonoBehaviour
     public dfProgressBar healthBar;
     public dfTextureSprite heartSprite;
     public static bool guienabled = true;
-    public static bool guienable1=true;
+    public static bool gunEnabled=true;
 
     // Use this for initialization
     void Start()

@@ -13,7 +13,7 @@ public class GunHanddle : MonoBehaviour {
 	public void Shoot(){
 
 		// The gun is off once a mission has ended, until a restart turns it on again.
-		if(!Gamemanager.guienable1)
+		if(!Gamemanager.gunEnabled)
 			return;
 
 		Transform view = Camera.main.transform;

@@ -72,7 +72,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             hasFailed = false;
             // Cleared here because a previous attempt may have left it set in the static.
             MissionsManager.missionPassed = false;
-            Gamemanager.guienable1 = true;
+            Gamemanager.gunEnabled = true;
             gunhandle = this.gameObject.GetComponent<GunHanddle>();
 
             // Each mission branch puts the player at playerpositions[0], so that array needs at
@@ -561,7 +561,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 // Mission 1 sets hasFailed on pass as well, to block the fail branch on later frames.
                 hasFailed = true;
                 Debug.Log("Mission 1 pass");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 MissionsManager.missionPassed = true;
                 Debug.Log("XYZ ki value : " + unlockedLevel);
                 // Unlocks level 2 only when the saved progress is below it. For example, a stored
@@ -586,7 +586,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasFailed = true;
                 Debug.Log("Mission 1 fail");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 StartCoroutine(missionfaildelay(2f));
                 
                 Debug.Log("Ducked");
@@ -606,7 +606,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasPassed = true;
                 Debug.Log("Mission 2  pass");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 MissionsManager.missionPassed = true;
                 // Same unlock rule as mission 1, with a cap of 3: only progress below level 3 is
                 // raised by one.
@@ -623,7 +623,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasFailed = true;
                 Debug.Log("mission 2 fail");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 StartCoroutine(missionfaildelay(2f));
                 
 
@@ -642,7 +642,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasPassed = true;
                 Debug.Log("Mission 4  pass");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 MissionsManager.missionPassed = true;
                 if(unlockedLevel<5)
                 {
@@ -658,7 +658,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasFailed = true;
                 Debug.Log("mission 4 fail");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 StartCoroutine(missionfaildelay(2f));
 
             }
@@ -676,7 +676,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasPassed = true;
                 Debug.Log("Mission 5  pass");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 MissionsManager.missionPassed = true;
                 // The cap of 6 makes this pass raise progress to at most level 6.
                 if(unlockedLevel < 6)
@@ -696,7 +696,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
                
                 hasFailed = true;
                 Debug.Log("mission 5 fail");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 StartCoroutine(missionfaildelay(2f));
 
             }
@@ -711,7 +711,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             GameObject.FindGameObjectWithTag("Brief").GetComponent<dfLabel>().Text = "                      LEVEL : 6\nTwo soldiers are securing a truck entering \nthe enemy base. The truck has just brought\nheavy explosive.\n     Kill both the guards in 40 seconds.!!";
             soldiersKilled.Text = enemykilled.ToString();
             // This pass branch does not set MissionsManager.missionPassed or
-            // Gamemanager.guienable1.
+            // Gamemanager.gunEnabled.
             if (enemykilled >= 2 && !hasPassed)
             {
                 hasPassed = true;
@@ -731,7 +731,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
             {
                 hasFailed = true;
                 Debug.Log("mission 6 fail");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 StartCoroutine(missionfaildelay(2f));
 
             }
@@ -747,7 +747,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 hasPassed = true;
 
                 Debug.Log("Mission 7  pass");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 MissionsManager.missionPassed = true;
                 if(unlockedLevel < 8)
                 {
@@ -764,7 +764,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 hasFailed = true;
                
                 Debug.Log("mission 7 fail");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 StartCoroutine(missionfaildelay(2f));
 
             }
@@ -780,7 +780,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
                 hasPassed = true;
 
                 Debug.Log("Mission 8  pass");
-                Gamemanager.guienable1 = false;
+                Gamemanager.gunEnabled = false;
                 MissionsManager.missionPassed = true;
                 if(unlockedLevel < 9)
                 {
@@ -812,7 +812,7 @@ public class MISSITIONMANAGER : MonoBehaviour {
                     hasPassed = true;
 
                     Debug.Log("Mission 9  pass");
-                    Gamemanager.guienable1 = false;
+                    Gamemanager.gunEnabled = false;
                     MissionsManager.missionPassed = true;
                     if(unlockedLevel < 10)
                     {

@@ -26,7 +26,7 @@ public class PassedPanelEvents : MonoBehaviour {
             Debug.Log("Mission Passed and mission number = " + MISSITIONMANAGER.missionnumber);
             Debug.Log("Restart button pressed and missionnumber = " + MISSITIONMANAGER.missionnumber);
             Gun.hasShot = false;
-            Gamemanager.guienable1 = true;
+            Gamemanager.gunEnabled = true;
             MissionsManager.missionPassed = true;
 
             // Kill and shot counters are cleared so the reloaded scene starts with fresh stats.
@@ -49,7 +49,7 @@ public class PassedPanelEvents : MonoBehaviour {
 				MISSITIONMANAGER.missionnumber++;
 				
 				Gun.hasShot=false;
-				Gamemanager.guienable1 = true;
+				Gamemanager.gunEnabled = true;
 				MissionsManager.missionPassed= true;
 				MISSITIONMANAGER.enemykilled=MISSITIONMANAGER.bulletfired=0;
 				

@@ -37,7 +37,7 @@ public class PausePanelEvents : MonoBehaviour {
 		{
 			AdmobAd.Instance ().LoadInterstitialAd (true);
 		
-			Gamemanager.guienable1 = true;
+			Gamemanager.gunEnabled = true;
 
 			MISSITIONMANAGER.hasPassed = false;
 			// Unlike restart from the passed panel, this marks the mission as not passed.

@@ -17,7 +17,7 @@ static class Play
     {
         Console.SetError(TextWriter.Null);
         Console.SetOut(Output = new StringWriter());
-        Gamemanager.guienable1 = true;
+        Gamemanager.gunEnabled = true;
         Gun.hasShot = Gun.isZooming = false;
         host = new Host(Output);
         Do(commands);

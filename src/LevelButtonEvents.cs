@@ -8,7 +8,7 @@ public class LevelButtonEvents : MonoBehaviour {
 	
 		float timer = 0;
 		bool pressed = false;
-		bool nBool = false;
+		bool loadRequested = false;
 		
 		public dfLabel loadingLabel;
 		public dfProgressBar percentageBar;
@@ -134,10 +134,10 @@ public class LevelButtonEvents : MonoBehaviour {
 					
 					// Update keeps running after this point, so the flag makes sure the load is
 					// requested only once.
-					if(nBool == false){
+					if(loadRequested == false){
 						
-						nBool = true;
-						AsyncOperation async = Application.LoadLevelAsync("Scene1");
+						loadRequested = true;
+						Application.LoadLevelAsync("Scene1");
 					}
 				}
 			}

@@ -86,8 +86,7 @@ public class EnemyAi : MonoBehaviour {
 					while(currentindex==previousindex)
 					{
 						
-						int index  =Random.Range(0 ,petrolpoints.Length);
-						currentindex=index;
+						currentindex=Random.Range(0 ,petrolpoints.Length);
 					}
 					previousindex=currentindex;
 
@@ -121,11 +120,11 @@ public class EnemyAi : MonoBehaviour {
 				
 				
 				
-				Vector3 distance = player.transform.position - transform.position;
-				distance.y=0f;
+				Vector3 direction = player.transform.position - transform.position;
+				direction.y=0f;
 				
 				// The step grows with total play time, so the turn soon becomes instant.
-				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(distance), Time.time*2f);
+				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(direction), Time.time*2f);
 				
 				
 				

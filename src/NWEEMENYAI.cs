@@ -132,8 +132,7 @@ public class NWEEMENYAI : MonoBehaviour {
 				while(currentindex==previousindex && petrolpoints.Length>1)
 				{
 			
-					int index  =Random.Range(0 ,petrolpoints.Length);
-					currentindex=index;
+					currentindex=Random.Range(0 ,petrolpoints.Length);
 				}
 				previousindex=currentindex;
 			    
@@ -303,12 +302,12 @@ public class NWEEMENYAI : MonoBehaviour {
 				
 				// Only the flat direction is used so the soldier turns about the vertical axis and
 				// does not tilt.
-				Vector3 distance = player.transform.position - transform.position;
-				distance.y=0f;
+				Vector3 direction = player.transform.position - transform.position;
+				direction.y=0f;
 				
 				// The step size grows with total play time, so after a few seconds the turn is
 				// effectively instant.
-				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(distance), Time.time*2f);
+				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(direction), Time.time*2f);
 				
 				
 				
